@@ -18,7 +18,7 @@ public class csShopItemDetail : csShopTabBase {
         base.Start();
     }
 
-    public virtual void Reload() {
+    public override void Reload() {
         if (null != _itemInfo) {
             _spriteSale.gameObject.SetActive(_itemInfo.DiscountFlag);
             _labelName.text = _itemInfo.Name;
