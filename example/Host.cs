@@ -63,7 +63,7 @@ public static class Host {
                     Console.WriteLine(kCOMMANDS);
                     break;
             }
-        } catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException) {
+        } catch (Exception e) {
             Console.WriteLine(e.Message + "\n" + kCOMMANDS);
         }
         Engine.Settle();
