@@ -50,6 +50,9 @@ public class csShopItem : csShopTabBase {
         csItemInfo itemInfo = item.ItemInfo;
 
         csShopItemDetailPopup popup = csShopItemDetailPopup.showPopup(itemInfo);
+        if (null == popup) {
+            return;
+        }
         // The handler reads the item from the popup it is given. It sends the purchase request
         // before closing the popup.
         popup.evShopItemDetailPopupBuy += delegate (csShopItemDetailPopup itemDetailPopup) {

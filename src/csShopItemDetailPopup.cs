@@ -39,7 +39,7 @@ public class csShopItemDetailPopup : csPopupComponentBase {
             script.Init(itemInfo);
             current = script;
         }
-        return popup.GetComponent<csShopItemDetailPopup>();
+        return (null != popup) ? popup.GetComponent<csShopItemDetailPopup>() : null;
     }
 
     private static GameObject getPopup() {
