@@ -78,10 +78,10 @@ public class csShopItem : csShopTabBase {
             }
         }
         // The 1.5 second wait lets the unlock animation play before moving to the story map.
-        StartCoroutine(test());
+        StartCoroutine(delayMoveStoryMap());
     }
 
-    IEnumerator test() {
+    IEnumerator delayMoveStoryMap() {
         yield return new WaitForSeconds(1.5f);
         GM.MoveScene(csGameManager.SceneState.STORY_MAP, new csSceneSwapData());
     }

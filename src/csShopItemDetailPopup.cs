@@ -96,10 +96,10 @@ public class csShopItemDetailPopup : csPopupComponentBase {
         }
         // The buy button stays pressable only for status Yes. No and Paid get the gray sprite and
         // a disabled button.
-        bool enableButton = (_itemInfo.ItemStatus != csItemInfo.ItemStatusTypes.Yes);
-        _buttonBuy.normalSprite = enableButton ? kSPRITENAME_BTNBUY_DISABLE : kSPRITENAME_BTNBUY_ENABLE;
-        _spriteBuyButtonBG.spriteName = enableButton ? kSPRITENAME_BTNBUY_DISABLE : kSPRITENAME_BTNBUY_ENABLE;
-        _buttonBuy.enabled = !enableButton;
+        bool disableButton = (_itemInfo.ItemStatus != csItemInfo.ItemStatusTypes.Yes);
+        _buttonBuy.normalSprite = disableButton ? kSPRITENAME_BTNBUY_DISABLE : kSPRITENAME_BTNBUY_ENABLE;
+        _spriteBuyButtonBG.spriteName = disableButton ? kSPRITENAME_BTNBUY_DISABLE : kSPRITENAME_BTNBUY_ENABLE;
+        _buttonBuy.enabled = !disableButton;
     }
 
     private void Init(csItemInfo itemInfo) {

@@ -119,14 +119,14 @@ public class csShopItemListItem : csShopListItemBase {
         {
             _aniOpenLock.Play();
             _objOpenLockParticle.SetActive(true);
-            StartCoroutine(delay());
+            StartCoroutine(delayPlayParticle());
         }
     }
 
     /// <summary>
     /// The particle Play call waits one frame after its object is activated.
     /// </summary>
-    IEnumerator delay()
+    IEnumerator delayPlayParticle()
     {
         yield return null;
         _particle.Play();
