@@ -40,7 +40,7 @@ public class csShopItemListItem : csShopListItemBase {
     /// img_shop_loupe1.
     /// </summary>
     private static string GetLoupeSpriteName(int loupeCount) {
-        if (3 <= loupeCount) return kKEY_SPRITENAME_LOUPE02;
+        if (kVALUE_LOUPE02 <= loupeCount) return kKEY_SPRITENAME_LOUPE02;
         return kKEY_SPRITENAME_LOUPE01;
     }
 
