@@ -60,14 +60,12 @@ public class AppConfig
 
 	public static string getDevice()
 	{
-		string device = "A";
-		return device;
+		return "A";
 	}
 
 	public static string getBundleEx()
 	{
-		string bundleEx = "zap";
-		return bundleEx;
+		return "zap";
 	}
 
 	public static Vector3 BUTTON_HOVER_SCALE
@@ -867,11 +865,10 @@ public class DataManager
 
 	public Texture getDatas(string key)
 	{
-		string key_str = key;
 		Texture outTex;
 		// Returns null both for a missing key and after a full unload, so callers cannot tell the
 		// two apart.
-		if (dictDatas != null && dictDatas.TryGetValue(key_str, out outTex))
+		if (dictDatas != null && dictDatas.TryGetValue(key, out outTex))
 		{
 			return outTex;
 		}

@@ -26,7 +26,7 @@ public class csShopItemDetail : csShopTabBase {
             for (int i = 0; i < _lblsBuy.Length; ++i) {
                 // Every buy label shows a quantity of one with the coin price; a price of 300
                 // gives "1個(300)".
-                _lblsBuy[i].text = string.Empty + 1 + "個(" + _itemInfo.Coin + ")";
+                _lblsBuy[i].text = "1個(" + _itemInfo.Coin + ")";
             }
         }
     }

@@ -23,7 +23,7 @@ public class csShopItemPackage : csShopTabBase {
             _labelName.text = _itemInfo.Name;
             _labelContents.text = _itemInfo.Contents;
             _labelSpecialContents.text = "very otoku";
-            _lblBuy.text = string.Empty + 1 + "個(" + _itemInfo.Coin + ")";
+            _lblBuy.text = "1個(" + _itemInfo.Coin + ")";
         }
     }
 
@@ -32,8 +32,6 @@ public class csShopItemPackage : csShopTabBase {
     }
 
     public void OnBuy() {
-        UIButton button = UIButton.current;
-
         // The purchase is refused only when held coins are below the price; an equal amount is
         // enough. The second button switches to the Gem tab.
         if (GM.GameInfo.StatusInfo.Coin < _itemInfo.Coin) {
