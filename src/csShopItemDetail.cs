@@ -14,7 +14,7 @@ public class csShopItemDetail : csShopTabBase {
     [SerializeField] private UIButton[] _btnsBuy = null;
     [SerializeField] private UILabel[] _lblsBuy = null;
 
-    private void Start() {
+    protected override void Start() {
         base.Start();
     }
 

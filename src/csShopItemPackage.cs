@@ -13,7 +13,7 @@ public class csShopItemPackage : csShopTabBase {
     [SerializeField] private UIButton _btnBuy = null;
     [SerializeField] private UILabel _lblBuy = null;
 
-    private void Start() {
+    protected override void Start() {
         base.Start();
     }
 
